@@ -54,7 +54,7 @@ public class KeyRobotTests : IDisposable
     }
 
     [Fact]
-    public void DakutenReplacesTheLastCharacterAndTurnsItBack()
+    public void DakutenAndSmallReplaceTheLastCharacter()
     {
         Flick(2, 0);
         Sent();
