@@ -95,14 +95,14 @@ namespace FlickKeyboard_WPF
             int height = Properties.Settings.Default.windowHeight;
             int width = Properties.Settings.Default.windowWidth;
 
-            //DataContextにバインドするために型Xを使う
+            //DataContextにバインドするために匿名型を使う
             this.DataContext = new
             {
                 height = height,
                 width = width,
                 backColor = designSetting.FormBackColor,
                 darkColor = designSetting.KeyDarkColor,
-                darkCodeGreenPushColor = designSetting.KeyDarkPushColor,
+                darkPushColor = designSetting.KeyDarkPushColor,
                 darkCodeGreen = designSetting.KeyDarkColorCodeGreen,
                 darkCodeGreenPush = designSetting.KeyDarkPushColorCodeGreen,
                 darkCodeBlue = designSetting.KeyDarkColorCodeBlue,
@@ -934,71 +934,69 @@ namespace FlickKeyboard_WPF
             int size = mode.Size;
             SolidColorBrush brush = designSetting.FontDarkColor;
 
-            TextBlock text2 = new TextBlock();
-            text2.Text = "←";
-            text2.FontSize = 8 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size / 4);
-            Canvas.SetTop(text2, startY + size * 3 / 4);
-            keyboard.Children.Add(text2);
-
-            text2 = new TextBlock();
-            text2.Text = "BS";
-            text2.FontSize = 2 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size * 17 / 4);
-            Canvas.SetTop(text2, startY + size * 3 / 4);
-            keyboard.Children.Add(text2);
-
-            text2 = new TextBlock();
-            text2.Text = "→";
-            text2.FontSize = 8 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size / 4);
-            Canvas.SetTop(text2, startY + size * 7 / 4);
-            keyboard.Children.Add(text2);
-
-            text2 = new TextBlock();
-            text2.Text = "SP";
-            text2.FontSize = 2 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size * 17 / 4);
-            Canvas.SetTop(text2, startY + size * 7 / 4);
-            keyboard.Children.Add(text2);
-
-            text2 = new TextBlock();
-            text2.Text = "あ";
-            text2.FontSize = 2 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size / 4);
-            Canvas.SetTop(text2, startY + size * 11 / 4);
-            keyboard.Children.Add(text2);
-
-            text2 = new TextBlock();
-            text2.Text = "TAB";
-            text2.FontSize = 2 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size * 17 / 4);
-            Canvas.SetTop(text2, startY + size * 11 / 4);
-            keyboard.Children.Add(text2);
-
-            text2 = new TextBlock();
-            text2.Text = "A";
-            text2.FontSize = 2 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size / 4);
-            Canvas.SetTop(text2, startY + size * 15 / 4);
-            keyboard.Children.Add(text2);
-
-            text2 = new TextBlock();
-            text2.Text = "ENT";
-            text2.FontSize = 2 + size / 3;
-            text2.Foreground = Brushes.White;
-            Canvas.SetLeft(text2, startX + size * 17 / 4);
-            Canvas.SetTop(text2, startY + size * 15 / 4);
-            keyboard.Children.Add(text2);
-
             TextBlock text = new TextBlock();
+            text.Text = "←";
+            text.FontSize = 8 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size / 4);
+            Canvas.SetTop(text, startY + size * 3 / 4);
+            keyboard.Children.Add(text);
+
+            text = new TextBlock();
+            text.Text = "BS";
+            text.FontSize = 2 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size * 17 / 4);
+            Canvas.SetTop(text, startY + size * 3 / 4);
+            keyboard.Children.Add(text);
+
+            text = new TextBlock();
+            text.Text = "→";
+            text.FontSize = 8 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size / 4);
+            Canvas.SetTop(text, startY + size * 7 / 4);
+            keyboard.Children.Add(text);
+
+            text = new TextBlock();
+            text.Text = "SP";
+            text.FontSize = 2 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size * 17 / 4);
+            Canvas.SetTop(text, startY + size * 7 / 4);
+            keyboard.Children.Add(text);
+
+            text = new TextBlock();
+            text.Text = "あ";
+            text.FontSize = 2 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size / 4);
+            Canvas.SetTop(text, startY + size * 11 / 4);
+            keyboard.Children.Add(text);
+
+            text = new TextBlock();
+            text.Text = "TAB";
+            text.FontSize = 2 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size * 17 / 4);
+            Canvas.SetTop(text, startY + size * 11 / 4);
+            keyboard.Children.Add(text);
+
+            text = new TextBlock();
+            text.Text = "A";
+            text.FontSize = 2 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size / 4);
+            Canvas.SetTop(text, startY + size * 15 / 4);
+            keyboard.Children.Add(text);
+
+            text = new TextBlock();
+            text.Text = "ENT";
+            text.FontSize = 2 + size / 3;
+            text.Foreground = Brushes.White;
+            Canvas.SetLeft(text, startX + size * 17 / 4);
+            Canvas.SetTop(text, startY + size * 15 / 4);
+            keyboard.Children.Add(text);
 
             startX = mode.StartX - 5;
             startY = mode.StartY - 22;
