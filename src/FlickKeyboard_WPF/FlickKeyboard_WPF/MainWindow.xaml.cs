@@ -363,9 +363,6 @@ namespace FlickKeyboard_WPF
         {
             if (isTouch == true) return;
 
-            int startX = mode.StartX;
-            int startY = mode.StartY;
-            int size = mode.Size;
             //どこをクリックしたか保存
             clickedX = (int)e.GetPosition(keyboard).X;
             clickedY = (int)e.GetPosition(keyboard).Y;
@@ -446,8 +443,7 @@ namespace FlickKeyboard_WPF
         {
             //クリックされた座標
             int x, y;
-            Point mousePoint = e.GetPosition(keyboard);
-            x = (int)mousePoint.X;
+            x = (int)e.GetPosition(keyboard).X;
             y = (int)e.GetPosition(keyboard).Y;
             int startX = mode.StartX;
             int startY = mode.StartY;
@@ -663,9 +659,6 @@ namespace FlickKeyboard_WPF
         {
             isTouch = true;
 
-            int startX = mode.StartX;
-            int startY = mode.StartY;
-            int size = mode.Size;
             //どこをクリックしたか保存
             //spポップアップ高さ調整のMoveTouchPositionプロパティは定数値にクリック位置を足し合わせてからClickedX, Yに格納
             clickedX = (int)e.GetTouchPoint(keyboard).Position.X + (int)mode.MoveTouchPosition.X;
@@ -758,8 +751,7 @@ namespace FlickKeyboard_WPF
                 if (mode.Mode == "english" || mode.Mode == "ENGLISH")
                 {
                     //テキストフィールドにフォーカスが当たってる時は半角英数モードにする。
-                    KeyBoxElement keyElement1 = new KeyBoxElement("半/全", false, new KeyCodes[] { KeyCodes.VK_IME });
-                    autoInputRobot.AutoInput(keyElement1);
+                    autoInputRobot.AutoInput(new KeyBoxElement("半/全", false, KeyCodes.VK_IME));
 
                 }
             }
@@ -768,8 +760,7 @@ namespace FlickKeyboard_WPF
                 if (mode.Mode == "japanese")
                 {
                     //spe日本語入力を入力画面で使用するとき、フォーカスが当たってない時は、入力状態を日本語入力のままにする
-                    KeyBoxElement keyElement2 = new KeyBoxElement("半/全", false, new KeyCodes[] { KeyCodes.VK_IME });
-                    autoInputRobot.AutoInput(keyElement2);
+                    autoInputRobot.AutoInput(new KeyBoxElement("半/全", false, KeyCodes.VK_IME));
                 }
             }
         }
@@ -1978,8 +1969,7 @@ namespace FlickKeyboard_WPF
                     mode.ChangeMode("english");
                 keyBox.SetKeyboardContent();
 
-                KeyBoxElement keyElement1 = new KeyBoxElement("半/全", false, new KeyCodes[] { KeyCodes.VK_IME });
-                autoInputRobot.AutoInput(keyElement1);
+                autoInputRobot.AutoInput(new KeyBoxElement("半/全", false, KeyCodes.VK_IME));
             }
             //12つ目
             else if (clickedX >= (startX + size) && clickedX <= (startX + size * 2)
@@ -2018,8 +2008,7 @@ namespace FlickKeyboard_WPF
                 else
                 {
                     mode.ChangeMode("ENGLISH");
-                    KeyBoxElement keyElement1 = new KeyBoxElement("半/全", false, new KeyCodes[] { KeyCodes.VK_IME });
-                    autoInputRobot.AutoInput(keyElement1);
+                    autoInputRobot.AutoInput(new KeyBoxElement("半/全", false, KeyCodes.VK_IME));
                 }
                 keyBox.SetKeyboardContent();
             }
