@@ -152,20 +152,20 @@ namespace FlickKeyboard_WPF
                 comboBoxArray[i].Items.Add("App");
                 comboBoxArray[i].SelectionChanged += new SelectionChangedEventHandler(comboBox_SelectionChanged);
 
-                int tmp = i;
-                KeyBoxElement[] tmpArray;
+                int clickIndex = i;
+                KeyBoxElement[] clickArray;
 
                 if (i < 5)
                 {
-                    tmpArray = mode.RightClick;
+                    clickArray = mode.RightClick;
                 }
                 else
                 {
-                    tmpArray = mode.LeftRightClick;
-                    tmp = i - 5;
+                    clickArray = mode.LeftRightClick;
+                    clickIndex = i - 5;
                 }
 
-                switch (tmpArray[tmp].KeyString)
+                switch (clickArray[clickIndex].KeyString)
                 {
                     case "BS":
                         comboBoxArray[i].SelectedIndex = 0;
@@ -425,55 +425,54 @@ namespace FlickKeyboard_WPF
             Label[] comboBoxLabelArray = new Label[] { this.label16, this.label17, this.label18, this.label19, this.label20,
                                                        this.label21, this.label22, this.label23, this.label24, this.label25 };
 
-            int tmpCount = 0;
-            tmpCount = 0;
-            for (; tmpCount < comboBoxArray.Length; tmpCount++)
+            int comboBoxIndex = 0;
+            for (; comboBoxIndex < comboBoxArray.Length; comboBoxIndex++)
             {
-                if (e.Source == comboBoxArray[tmpCount])
+                if (e.Source == comboBoxArray[comboBoxIndex])
                 {
                     break;
                 }
             }
 
-            KeyBoxElement[] tmpArray;
-            int tmp2 = tmpCount;
+            KeyBoxElement[] clickArray;
+            int clickIndex = comboBoxIndex;
 
-            if (tmpCount < 5)
+            if (comboBoxIndex < 5)
             {
-                tmpArray = mode.RightClick;
+                clickArray = mode.RightClick;
             }
             else
             {
-                tmpArray = mode.LeftRightClick;
-                tmp2 = tmpCount - 5;
+                clickArray = mode.LeftRightClick;
+                clickIndex = comboBoxIndex - 5;
             }
 
             if (((ComboBox)e.Source).SelectedItem.ToString().Equals("゛(濁点)"))
             {
-                mode.ChangeClickArray(tmpArray, tmp2, "゛");
+                mode.ChangeClickArray(clickArray, clickIndex, "゛");
             }
             else if (((ComboBox)e.Source).SelectedItem.ToString().Equals("゜(半濁点)"))
             {
-                mode.ChangeClickArray(tmpArray, tmp2, "゜");
+                mode.ChangeClickArray(clickArray, clickIndex, "゜");
             }
             else if (((ComboBox)e.Source).SelectedItem.ToString().Equals("小(あ⇔ぁ)"))
             {
-                mode.ChangeClickArray(tmpArray, tmp2, "小");
+                mode.ChangeClickArray(clickArray, clickIndex, "小");
             }
             else if (((ComboBox)e.Source).SelectedItem.ToString().Equals(",(カンマ)"))
             {
-                mode.ChangeClickArray(tmpArray, tmp2, ",");
+                mode.ChangeClickArray(clickArray, clickIndex, ",");
             }
             else if (((ComboBox)e.Source).SelectedItem.ToString().Equals(".(ピリオド)"))
             {
-                mode.ChangeClickArray(tmpArray, tmp2, ".");
+                mode.ChangeClickArray(clickArray, clickIndex, ".");
             }
             else
             {
-                mode.ChangeClickArray(tmpArray, tmp2, ((ComboBox)e.Source).SelectedItem.ToString());
+                mode.ChangeClickArray(clickArray, clickIndex, ((ComboBox)e.Source).SelectedItem.ToString());
             }
 
-            comboBoxLabelArray[tmpCount].Content = tmpArray[tmp2].KeyString;
+            comboBoxLabelArray[comboBoxIndex].Content = clickArray[clickIndex].KeyString;
         }
 
         private void radioButton1_Checked(object sender, RoutedEventArgs e)
