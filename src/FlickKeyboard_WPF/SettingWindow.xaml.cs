@@ -41,8 +41,8 @@ namespace FlickKeyboard_WPF
 
             this.touchRevisionLabel3.Content = "タッチ補正 X : " + mode.MoveTouchPosition.X;
             this.touchRevisionLabel4.Content = "タッチ補正 Y : " + mode.MoveTouchPosition.Y;
-            this.touchRevisonSliderX.Value = mode.MoveTouchPosition.X;
-            this.touchRevisonSliderY.Value = mode.MoveTouchPosition.Y;
+            this.touchRevisionSliderX.Value = mode.MoveTouchPosition.X;
+            this.touchRevisionSliderY.Value = mode.MoveTouchPosition.Y;
 
             if (mode.ColorTheme.Equals("green"))
             {
@@ -382,8 +382,8 @@ namespace FlickKeyboard_WPF
             checkBox4.Unchecked += new RoutedEventHandler(checkBox4_Unchecked);
 
             // slider movement handler 
-            touchRevisonSliderX.ValueChanged += new RoutedPropertyChangedEventHandler<double>(touchRevisonSliderX_ValueChanged);
-            touchRevisonSliderY.ValueChanged += new RoutedPropertyChangedEventHandler<double>(touchRevisonSliderY_ValueChanged);
+            touchRevisionSliderX.ValueChanged += new RoutedPropertyChangedEventHandler<double>(touchRevisionSliderX_ValueChanged);
+            touchRevisionSliderY.ValueChanged += new RoutedPropertyChangedEventHandler<double>(touchRevisionSliderY_ValueChanged);
 
             // catch touchdown event
             touchRevisionCanvas.TouchDown += touchRevisionCanvas_TouchDown;
@@ -539,33 +539,33 @@ namespace FlickKeyboard_WPF
             mode.IsAlwaysOpacity = false;
         }
 
-        private void touchRevisonSliderX_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        private void touchRevisionSliderX_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // change label
-            this.touchRevisionLabel3.Content = "タッチ補正 X : " + (int)this.touchRevisonSliderX.Value;
+            this.touchRevisionLabel3.Content = "タッチ補正 X : " + (int)this.touchRevisionSliderX.Value;
 
             mode.MoveTouchPosition = new Point(
-               (int)this.touchRevisonSliderX.Value, (int)mode.MoveTouchPosition.Y);
+               (int)this.touchRevisionSliderX.Value, (int)mode.MoveTouchPosition.Y);
         }
 
-        private void touchRevisonSliderY_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        private void touchRevisionSliderY_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // change label
-            this.touchRevisionLabel4.Content = "タッチ補正 Y : " + (int)this.touchRevisonSliderY.Value;
+            this.touchRevisionLabel4.Content = "タッチ補正 Y : " + (int)this.touchRevisionSliderY.Value;
 
             mode.MoveTouchPosition = new Point(
-               (int)mode.MoveTouchPosition.X, (int)this.touchRevisonSliderY.Value);
+               (int)mode.MoveTouchPosition.X, (int)this.touchRevisionSliderY.Value);
 
         }
 
         /// <summary>
-        /// catch touch down events inside of canvas to change Touch reviseon values
+        /// catch touch down events inside of canvas to change touch revision values
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         void touchRevisionCanvas_TouchDown(object sender, TouchEventArgs e)
         {
-            // set new touch reviseon values according to ellipse position.
+            // set new touch revision values according to ellipse position.
             // distance is expressed in (ellipse center - touch position)
             int x, y;
 
@@ -591,8 +591,8 @@ namespace FlickKeyboard_WPF
                 y = 50;
             }
 
-            this.touchRevisonSliderX.Value = x;
-            this.touchRevisonSliderY.Value = y;
+            this.touchRevisionSliderX.Value = x;
+            this.touchRevisionSliderY.Value = y;
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
