@@ -29,8 +29,8 @@ namespace FlickKeyboard_WPF
 
             InitializeComponent();
 
-            this.label1.Content = (-(double)mode.FlickSense + 101).ToString();
-            this.slider1.Value = -(double)mode.FlickSense + 101;
+            this.label1.Content = (-mode.FlickSense + 101).ToString();
+            this.slider1.Value = -mode.FlickSense + 101;
             this.slider1.Maximum = 100;
             this.slider1.Minimum = 1;
 
